@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace MyBaiduYun
+{
+    class LinkDataTable
+    {
+
+        private DataTable dataTable;
+        private Int32 count = 0;
+
+        public Int32 Add(LinkModel item)
+        {
+            // Column order must be Id, description, time, LinkModel; GetItems reads the "Id" and
+            // "LinkModel" columns by name.
+            dataTable.Rows.Add(new object[] 
+            { 
+                ++count,
+                item.LinkDesc,
+                item.Time, item
+            });
+            // Ids start at 1 and are never reused, since count only grows.
+            return count;
+        }
+        //获取数据库
+        public DataTable GetItems() { return this.dataTable; }
+        /// <summary>
+        /// Returns the models and their row ids in matching order: counts[i] belongs to the i-th
+        /// model.
+        /// </summary>
+        public LinkModel[] GetItems(out int[] counts)
+        {
+            List<int> lis = new List<int>();
+            List<LinkModel> res = new List<LinkModel>();
+            foreach (System.Data.DataRow dr in dataTable.Rows)
+            {
+                lis.Add((int)dr["Id"]);
+                res.Add((LinkModel)dr["LinkModel"]);
+            }
+            counts = lis.ToArray();
+            return res.ToArray();
+        }
+    }
+}
