@@ -11,6 +11,18 @@ namespace MyBaiduYun
     {
         public static string BASE_URL = "http://quota-service.example/";
         /// <summary>
+        /// 用户分享文件在网盘上的存放目录，其下每个用户一个目录。
+        /// </summary>
+        public const string ADD_LIST_SERVER_DIR = "/addlist/";
+        public const string BTN_BACKUP_SCAN_ALL_DIR_STR = "准备下载";
+        /// <summary>
+        /// 分享链接的前缀，也是服务端解析分享的接口。
+        /// </summary>
+        public const string BAIDUYUN_LINK_DIR = "pan.baidu.com/s/";
+        public const string BAIDUYUN_LINK_PWD_QSTR = "?pwd=";
+        public const string BAIDUYUN_LINK_PWD_HSTR = "#list/path=%2F";
+        public const string SUCCESS = "success";
+        /// <summary>
         /// 获取到百度客户端的配置信息。
         /// </summary>
         /// <returns></returns>

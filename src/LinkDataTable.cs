@@ -11,6 +11,15 @@ namespace MyBaiduYun
         private DataTable dataTable;
         private Int32 count = 0;
 
+        public LinkDataTable()
+        {
+            dataTable = new DataTable();
+            dataTable.Columns.Add("Id", typeof(int));
+            dataTable.Columns.Add("description", typeof(string));
+            dataTable.Columns.Add("time", typeof(string));
+            dataTable.Columns.Add("LinkModel", typeof(LinkModel));
+        }
+
         public Int32 Add(LinkModel item)
         {
             // Column order must be Id, description, time, LinkModel; GetItems reads the "Id" and

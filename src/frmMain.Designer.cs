@@ -48,6 +48,11 @@ namespace MyBaiduYun
         private System.Windows.Forms.Button buttonEngineFeeRate;
         private System.Windows.Forms.LinkLabel linkEngineFeeHelp;
 
+        public frmMain()
+        {
+            InitializeComponent();
+        }
+
         private void Form1_Load(object sender, EventArgs e)
         {
             //给toDownloadServerPath赋值为空，防止当前程序的下载请求多次点击
