@@ -110,8 +110,14 @@ namespace MyBaiduYun.Tests
                 }
             };
             timer.Start();
-            action();
-            timer.Dispose();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             return text;
         }
     }
