@@ -109,7 +109,6 @@ namespace NetdiskClient
 
         static void GetConfig()
         {
-            output.WriteLine("appid____________266719");
             output.WriteLine("account____________" + state["account"]);
             output.WriteLine("downloadsDir____________" + state["savedir"] + "____________（默认）");
         }
