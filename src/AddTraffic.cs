@@ -105,7 +105,7 @@ namespace MyBaiduYun
             // 
             this.submitButton.Location = new System.Drawing.Point(100, 310);
             this.submitButton.Name = "submitButton";
-            this.submitButton.Size = new System.Drawing.Size(84, 26);
+            this.submitButton.Size = new System.Drawing.Size(112, 26);
             this.submitButton.TabIndex = 2;
             this.submitButton.Text = "已付款，提交";
             this.submitButton.Click += new System.EventHandler(this.SubmitButton_Click);
