@@ -234,7 +234,7 @@ namespace MyBaiduYun
                 for (int j = 0; j < 20; j++)
                 {
                     username = getUserDirInfo(Program.UserName);
-                    if (username.Contains(Program.UserName) && username.Contains("success"))
+                    if (username.Contains(Program.UserName) && !username.Contains("success"))
                     {
                         解析结果文本框.Text = "网盘用户创建数据中...(" + NumberUtil.buildPercentStr(j, 20) + ")请稍后";
                         BaseProject.TimeUtil.Delay(2000);

@@ -1,6 +1,6 @@
 // Stand-in for the quota service at Configs.BASE_URL: sign-in against data/users.txt, the share
 // task (a share is the folder data/shares/<id>/<code>, copied into the user's folder of the
-// netdisk client stand-in's cloud), the record of committed quotas, and a billing call that
+// netdisk client stand-in's cloud, where an empty folder "success" then marks it done), the record of committed quotas, and a billing call that
 // answers unpaid unless a test's own call to MarkPaid says otherwise.
 using System;
 using System.Collections.Generic;
@@ -129,6 +129,7 @@ namespace QuotaService
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target, true);
             }
+            Directory.CreateDirectory(Path.Combine(userDir, "success"));
             return Answer(true, "分享已转存");
         }
 

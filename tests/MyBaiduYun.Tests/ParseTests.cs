@@ -23,18 +23,25 @@ namespace MyBaiduYun.Tests
                 frmMain main = workspace.OpenMain();
                 string result = Parse(main, "链接: https://pan.baidu.com/s/1AbC-dEf 提取码: ab12 复制这段内容后打开App");
 
-                Assert.Equal("/addlist/alice/readme.txt" + Environment.NewLine + "/addlist/alice/资料", result);
+                string listing = string.Join(Environment.NewLine, "/addlist/alice/readme.txt", "/addlist/alice/success", "/addlist/alice/资料");
+                Assert.Equal(listing, result);
                 Assert.True(Workspace.Get<Button>(main, "极速下载按钮").Enabled);
                 Assert.True(Workspace.Get<Button>(main, "parseButton").Enabled);
                 LinkModel saved = SqliteDataAcess.LoadLinks().Single();
                 Assert.Equal("pan.baidu.com/s/1AbC-dEf?pwd=ab12#list/path=%2F", saved.LinkString);
-                Assert.Equal("readme.txt,资料", saved.LinkDesc);
+                Assert.Equal("readme.txt,success,资料", saved.LinkDesc);
                 Assert.Equal(Tuple.Create("1AbC-dEf", "ab12"), BaseProject.StringUtil.FetchLinkAndCode(saved.LinkString));
+                main.Close();
+
+                DownloadEngine.SetCurEngine(DownloadEngine.engineList[1]);
+                main = workspace.OpenMain();
+                Assert.Equal(listing, Parse(main, "https://pan.baidu.com/s/1AbC-dEf?pwd=ab12"));
+                Assert.True(Workspace.Get<Button>(main, "极速下载按钮").Enabled);
             }
         }
 
         [Fact]
-        public void Parse_EndsInItsMessageForNoLinkAWrongCodeAndEngineOne()
+        public void Parse_EndsInItsMessageForNoLinkAndAWrongCode()
         {
             using (Workspace workspace = new Workspace(0))
             {
@@ -43,12 +50,6 @@ namespace MyBaiduYun.Tests
                 Assert.StartsWith("您当前输入的链接已失效", Parse(main, "https://pan.baidu.com/s/1AbC-dEf?pwd=zz99"));
                 Assert.False(Workspace.Get<Button>(main, "极速下载按钮").Enabled);
                 Assert.Empty(SqliteDataAcess.LoadLinks());
-                main.Close();
-
-                DownloadEngine.SetCurEngine(DownloadEngine.engineList[1]);
-                main = workspace.OpenMain();
-                Assert.Equal("批量下载引擎[" + strings.batch2EngineName, Parse(main, "https://pan.baidu.com/s/1AbC-dEf?pwd=ab12"));
-                Assert.False(Workspace.Get<Button>(main, "极速下载按钮").Enabled);
             }
         }
 
