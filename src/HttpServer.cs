@@ -35,10 +35,13 @@ namespace MyBaiduYun
                     p.StartInfo.StandardOutputEncoding = System.Text.Encoding.UTF8;
                     p.StartInfo.CreateNoWindow = true;//不显示程序窗口
                     p.Start();
+                    // Its log is read and dropped, so a full pipe cannot stop the server.
+                    p.BeginOutputReadLine();
+                    p.BeginErrorReadLine();
                     httpServerExeIsRuning = true;
                     // Polls the flag about once a second, so a stop request takes up to a second
-                    // to kill the process.
-                    while (true)
+                    // to kill the process; a process that ends by itself ends the loop.
+                    while (!p.HasExited)
                     {
                         if (!httpServerExeIsRuning)
                         {
@@ -53,7 +56,7 @@ namespace MyBaiduYun
                 }
 
             }
-            catch (System.Exception err) { throw err; }
+            catch (System.Exception) { throw; }
             finally
             {
                 // Runs on every exit path, including when Start throws, so getIfRuning reports

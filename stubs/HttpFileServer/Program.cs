@@ -1,5 +1,6 @@
 // Stand-in for the file server that HttpServer.HtpServer_start runs: HttpFileServer.exe PORT FOLDER
-// serves the files of FOLDER to HTTP GET on PORT until the process is ended.
+// serves the files of FOLDER to HTTP GET on PORT until the process is ended, writing a line for
+// each request to its standard output.
 using System;
 using System.IO;
 using System.Linq;
@@ -28,6 +29,7 @@ namespace HttpFileServer
                 {
                     context.Response.StatusCode = 404;
                 }
+                Console.WriteLine(DateTime.Now.ToString("s") + " " + context.Request.HttpMethod + " " + file + " " + context.Response.StatusCode);
                 context.Response.Close();
             }
         }

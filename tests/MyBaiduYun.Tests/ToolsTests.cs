@@ -81,7 +81,7 @@ namespace MyBaiduYun.Tests
         }
 
         [Fact]
-        public void HttpServer_ServesTheFolderUntilStopped()
+        public void HttpServer_ServesTheFolderUntilStoppedOrItEnds()
         {
             using (Workspace workspace = new Workspace(0))
             {
@@ -102,12 +102,25 @@ namespace MyBaiduYun.Tests
                     }
                 }
                 Assert.Equal("共享的文件", body);
+                // The server writes a line a request: more than its output pipe holds.
+                for (int i = 0; i < 1000; i++)
+                {
+                    HttpWebRequest request = WebRequest.CreateHttp("http://127.0.0.1:" + port + "/shared.txt");
+                    request.Timeout = 5000;
+                    request.GetResponse().Close();
+                }
                 Assert.True(HttpServer.getIfRuning());
 
                 HttpServer.HtpServer_stop();
                 Assert.True(server.Join(5000));
                 Assert.False(HttpServer.getIfRuning());
                 Assert.Throws<WebException>(() => new WebClient().DownloadString("http://127.0.0.1:" + port + "/shared.txt"));
+
+                // On the quota service's port the server cannot start and ends by itself.
+                server = new Thread(() => HttpServer.HtpServer_start((port - 1).ToString(), workspace.Dir)) { IsBackground = true };
+                server.Start();
+                Assert.True(server.Join(10000));
+                Assert.False(HttpServer.getIfRuning());
             }
         }
     }
