@@ -16,7 +16,8 @@ namespace MyBaiduYun
 
         /// <summary>
         /// Shared across calls with no locking; runProcess's polling loop reads it, and
-        /// ExecuteStopForBaiduPCS clears it to make that loop kill the client.
+        /// ExecuteStopForBaiduPCS clears it to make that loop kill the client. ExecuteCommand gives
+        /// it back its earlier value, so a captured command run meanwhile does not stop the loop.
         /// </summary>
         static bool baiduPcsExeIsRuning = false;
         /**
@@ -28,6 +29,7 @@ namespace MyBaiduYun
         public static string ExecuteCommand(string exePath, string argStr)
         {
             string str = "";
+            bool wasRuning = baiduPcsExeIsRuning;
             try
             {
                 using (Process process = new Process())
@@ -42,10 +44,11 @@ namespace MyBaiduYun
                     process.StartInfo.CreateNoWindow = true;            // 不创建新窗口
                     process.Start();
                     baiduPcsExeIsRuning = true;
-                    // Stdout is read to the end before stderr is touched, so a child that fills
-                    // the stderr pipe first can block both sides.
+                    // Stderr is read alongside stdout, so a child that fills the stderr pipe
+                    // first cannot block both sides.
+                    var error = process.StandardError.ReadToEndAsync();
                     str = process.StandardOutput.ReadToEnd();
-                    string output = process.StandardError.ReadToEnd();
+                    string output = error.Result;
                     // Both streams have reached end of file here, so the process has closed its
                     // output; the wait only covers the moment before it is marked as exited.
                     if (process != null && !process.HasExited)
@@ -63,9 +66,8 @@ namespace MyBaiduYun
             }
             finally
             {
-                // Runs on success and on failure, so a stop request sent while a captured command
-                // runs is lost and the flag ends false either way.
-                baiduPcsExeIsRuning = false;
+                // Runs on success and on failure; a download that was being followed goes on.
+                baiduPcsExeIsRuning = wasRuning;
             }
         }
 
@@ -200,8 +202,9 @@ namespace MyBaiduYun
                 runProcess(exePath, argStr, logTextBox, allProgressButton);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logTextBox.Text = ex.Message;
             }
             finally
             {

@@ -52,7 +52,7 @@ namespace MyBaiduYun.Tests
         }
 
         [Fact]
-        public void Stop_EndsADownloadEarly()
+        public void Stop_EndsADownloadEarlyAndAClientCommandMeanwhileDoesNot()
         {
             using (Workspace workspace = new Workspace(0))
             {
@@ -70,6 +70,23 @@ namespace MyBaiduYun.Tests
                 Assert.Equal("下载", shown.Last());
                 Assert.DoesNotContain("文件下载完毕", Workspace.Get<TextBox>(main, "进度信息文本框").Text);
                 Assert.True(Directory.GetFiles(Path.Combine(workspace.Dir, "Downloads", "addlist", "alice")).Length < 6);
+
+                // 补充额度, once paid, asks the client for the quota while the download runs.
+                Timer addTraffic = new Timer() { Interval = 1500 };
+                addTraffic.Tick += (s, e) =>
+                {
+                    addTraffic.Stop();
+                    Workspace.Get<ToolStripButton>(main, "addTrafficButton").PerformClick();
+                    AddTraffic form = Application.OpenForms.OfType<AddTraffic>().Single();
+                    workspace.Service.MarkPaid("张三");
+                    Workspace.Get<TextBox>(form, "payerTextBox").Text = "张三";
+                    Workspace.Get<TextBox>(form, "amountTextBox").Text = "10";
+                    Workspace.Click(form, "submitButton");
+                };
+                addTraffic.Start();
+                Download(main);
+
+                Assert.Equal(6, Directory.GetFiles(Path.Combine(workspace.Dir, "Downloads", "addlist", "alice")).Length);
             }
         }
 
