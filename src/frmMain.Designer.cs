@@ -158,9 +158,9 @@ namespace MyBaiduYun
                         this.保存目录编辑框.Text = sdir;
                         MessageBox.Show("已保存", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -279,7 +279,7 @@ namespace MyBaiduYun
                     model.LinkDesc = model.LinkDesc.Replace(" ", "");
                     if (model.LinkDesc.Length > len)
                     {
-                        model.LinkDesc = model.LinkDesc.Substring(0, len - 1);
+                        model.LinkDesc = model.LinkDesc.Substring(0, len);
                     }
 
                     SqliteDataAcess.SaveLink(model);
@@ -347,6 +347,7 @@ namespace MyBaiduYun
                     toDownloadServerPath = "";
                 }
             }
+            historyLinks.Dispose();
         }
 
         private void ClearButton_Click(object sender, EventArgs e)
