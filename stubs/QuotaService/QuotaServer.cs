@@ -1,7 +1,8 @@
 // Stand-in for the quota service at Configs.BASE_URL: sign-in against data/users.txt, the share
 // task (a share is the folder data/shares/<id>/<code>, copied into the user's folder of the
-// netdisk client stand-in's cloud, where an empty folder "success" then marks it done), the record of committed quotas, and a billing call that
-// answers unpaid unless a test's own call to MarkPaid says otherwise.
+// netdisk client stand-in's cloud, where an empty folder "success" then marks it done), the
+// record of committed quotas, and a billing call that answers unpaid unless a test's own call to
+// MarkPaid says otherwise.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
