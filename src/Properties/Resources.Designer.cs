@@ -1,7 +1,6 @@
 using MyBaiduYun.Properties;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
-using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
@@ -207,35 +206,6 @@ namespace MyBaiduYun.Properties
 			{
 				return (Bitmap)ResourceManager.GetObject("transfer_24", resourceCulture);
 			}
-		}
-	}
-}
-namespace MyBaiduYun.Properties
-{
-	[CompilerGenerated]
-	[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.0.0.0")]
-	internal sealed class Settings : ApplicationSettingsBase
-	{
-		private static Settings defaultInstance;
-
-		public static Settings Default
-		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
-			get
-			{
-				return defaultInstance;
-			}
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Settings()
-		{
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		static Settings()
-		{
-			defaultInstance = (Settings)ApplicationSettingsBase.Synchronized(new Settings());
 		}
 	}
 }
