@@ -36,19 +36,19 @@ namespace MyBaiduYun
         //获取数据库
         public DataTable GetItems() { return this.dataTable; }
         /// <summary>
-        /// Returns the models and their row ids in matching order: counts[i] belongs to the i-th
+        /// Returns the models and their row ids in matching order: ids[i] belongs to the i-th
         /// model.
         /// </summary>
-        public LinkModel[] GetItems(out int[] counts)
+        public LinkModel[] GetItems(out int[] ids)
         {
-            List<int> lis = new List<int>();
+            List<int> idList = new List<int>();
             List<LinkModel> res = new List<LinkModel>();
             foreach (System.Data.DataRow dr in dataTable.Rows)
             {
-                lis.Add((int)dr["Id"]);
+                idList.Add((int)dr["Id"]);
                 res.Add((LinkModel)dr["LinkModel"]);
             }
-            counts = lis.ToArray();
+            ids = idList.ToArray();
             return res.ToArray();
         }
     }

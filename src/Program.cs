@@ -22,8 +22,8 @@ namespace MyBaiduYun
             // Main returns and the program exits.
             frmStart startup = new frmStart();
             if (startup.ShowDialog() == DialogResult.OK) {
-                frmLogin f2 = new frmLogin();
-                if (f2.ShowDialog() == DialogResult.OK)
+                frmLogin login = new frmLogin();
+                if (login.ShowDialog() == DialogResult.OK)
                 {
                     Application.Run(new frmMain());
                 }

@@ -230,11 +230,11 @@ namespace MyBaiduYun
                 BaseProject.TimeUtil.Delay(1000);
                 解析结果文本框.Text = "您输入的链接解析完成，已发送至云端，请查收";
 
-                string username = "";
+                string userDirInfo = "";
                 for (int j = 0; j < 20; j++)
                 {
-                    username = getUserDirInfo(Program.UserName);
-                    if (username.Contains(Program.UserName) && !username.Contains("success"))
+                    userDirInfo = getUserDirInfo(Program.UserName);
+                    if (userDirInfo.Contains(Program.UserName) && !userDirInfo.Contains("success"))
                     {
                         解析结果文本框.Text = "网盘用户创建数据中...(" + NumberUtil.buildPercentStr(j, 20) + ")请稍后";
                         BaseProject.TimeUtil.Delay(2000);
@@ -243,7 +243,7 @@ namespace MyBaiduYun
 
                     bool isYugeDownload = DownloadEngine.GetCurEngine().Code.Equals(DownloadEngine.ENGINE_1_CODE);
 
-                    if (!username.Contains("success") & isYugeDownload)
+                    if (!userDirInfo.Contains("success") & isYugeDownload)
                     {
                         解析结果文本框.Text = "批量下载引擎[" + strings.batch2EngineName;
                         parseButton.Enabled = true;
@@ -253,9 +253,9 @@ namespace MyBaiduYun
                     解析结果文本框.Text = "正在初始化服务端-极速创建用户网盘目录";
                     BaseProject.TimeUtil.Delay(1000);
 
-                    username = getUserDirInfo(Program.UserName);//重新赋值用户信息目录
+                    userDirInfo = getUserDirInfo(Program.UserName);//重新赋值用户信息目录
 
-                    解析结果文本框.Text = username;
+                    解析结果文本框.Text = userDirInfo;
 
                     toDownloadServerPath = Configs.ADD_LIST_SERVER_DIR + Program.UserName;
 
@@ -272,7 +272,7 @@ namespace MyBaiduYun
 
                     //链接描述最多保留100个字符
                     int len = 100;
-                    model.LinkDesc = BaseProject.StringUtil.LinkDescToString(username ?? "");//防空
+                    model.LinkDesc = BaseProject.StringUtil.LinkDescToString(userDirInfo ?? "");//防空
                     model.LinkDesc = model.LinkDesc.Replace("</span></span></p>", "");
                     model.LinkDesc = model.LinkDesc.Replace("<p><span><span>", "");
                     model.LinkDesc = model.LinkDesc.Replace("</span></span></p>", "");

@@ -55,9 +55,9 @@ namespace MyBaiduYun.Tests
             Assert.Equal(1, table.Add(first));
             Assert.Equal(2, table.Add(new LinkModel() { LinkDesc = "two", Time = "t2" }));
             Assert.Equal(new object[] { 1, "one", "t1", first }, table.GetItems().Rows[0].ItemArray);
-            int[] counts;
-            Assert.Same(first, table.GetItems(out counts)[0]);
-            Assert.Equal(new[] { 1, 2 }, counts);
+            int[] ids;
+            Assert.Same(first, table.GetItems(out ids)[0]);
+            Assert.Equal(new[] { 1, 2 }, ids);
         }
     }
 }
