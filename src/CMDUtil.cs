@@ -48,7 +48,7 @@ namespace MyBaiduYun
                     // first cannot block both sides.
                     var error = process.StandardError.ReadToEndAsync();
                     str = process.StandardOutput.ReadToEnd();
-                    string output = error.Result;
+                    error.Wait();
                     // Both streams have reached end of file here, so the process has closed its
                     // output; the wait only covers the moment before it is marked as exited.
                     if (process != null && !process.HasExited)

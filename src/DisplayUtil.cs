@@ -17,7 +17,7 @@ namespace MyBaiduYun
                 // For "a|b|c" this returns "c"; fewer than three segments or a null input fall to
                 // the catch and give "".
                 string[] leftQuotaArr = leftQuotaStr.Trim().Split('|');
-                return (string)leftQuotaArr[2];
+                return leftQuotaArr[2];
             }
             catch(Exception e)
             {

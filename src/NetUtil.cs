@@ -13,7 +13,6 @@ namespace MyBaiduYun
         /// </summary>
         public static string GetLocalIPAddress()
         {
-            string localIP;
             try
             {
                 NetworkInterface[] fNetworkInterface;
@@ -29,8 +28,7 @@ namespace MyBaiduYun
                             // Skips IPv6 addresses so the result is always a dotted IPv4 string.
                             if (fIpAddr.Address.AddressFamily == AddressFamily.InterNetwork)
                             {
-                                localIP = fIpAddr.Address.ToString();
-                                return localIP;
+                                return fIpAddr.Address.ToString();
                             }
                         }
                     }

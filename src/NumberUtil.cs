@@ -10,8 +10,7 @@ namespace MyBaiduYun
             System.Globalization.NumberFormatInfo numInfor = new System.Globalization.NumberFormatInfo();
             numInfor.PercentDecimalDigits = 2;
             numInfor.PercentPositivePattern = 1;
-            var value = fenzi / fenmu;
-            return value.ToString("P", numInfor);
+            return (fenzi / fenmu).ToString("P", numInfor);
         }
     }
 }
