@@ -32,7 +32,7 @@ namespace MyBaiduYun
             // Path is relative, so it resolves against the process working directory.
             DownloadEngine batch2Engine= new DownloadEngine("0", strings.batch2EngineName, "BaiduPCS-Go-v3.4.4-windows-x64/BaiduPCS-Go.exe.batch2", 1,"1");
             engineList.Add(batch2Engine);
-            DownloadEngine normalEngine= new DownloadEngine("1", strings.singleEngineName, "BaiduPCS-Go-v3.5.1-windows-x64/BaiduPCS-Go.exe", 2, "2");
+            DownloadEngine normalEngine= new DownloadEngine(ENGINE_1_CODE, strings.singleEngineName, "BaiduPCS-Go-v3.5.1-windows-x64/BaiduPCS-Go.exe", 2, "2");
             engineList.Add(normalEngine);
 
         }

@@ -234,7 +234,7 @@ namespace MyBaiduYun
                 for (int j = 0; j < 20; j++)
                 {
                     userDirInfo = getUserDirInfo(Program.UserName);
-                    if (userDirInfo.Contains(Program.UserName) && !userDirInfo.Contains("success"))
+                    if (userDirInfo.Contains(Program.UserName) && !userDirInfo.Contains(Configs.SUCCESS))
                     {
                         解析结果文本框.Text = "网盘用户创建数据中...(" + NumberUtil.buildPercentStr(j, 20) + ")请稍后";
                         BaseProject.TimeUtil.Delay(2000);
@@ -243,7 +243,7 @@ namespace MyBaiduYun
 
                     bool isYugeDownload = DownloadEngine.GetCurEngine().Code.Equals(DownloadEngine.ENGINE_1_CODE);
 
-                    if (!userDirInfo.Contains("success") & isYugeDownload)
+                    if (!userDirInfo.Contains(Configs.SUCCESS) & isYugeDownload)
                     {
                         解析结果文本框.Text = "批量下载引擎[" + strings.batch2EngineName;
                         parseButton.Enabled = true;
